@@ -15,7 +15,7 @@ public class Example
 
 	public bool quit;
 	private GameManager game;
-	private IAPurchase store;
+	public IAPurchase store;
 	private List<GameObject> bottles = new List<GameObject>();
 
 	public static void Main()
