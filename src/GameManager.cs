@@ -241,6 +241,15 @@ public class GameManager : MonoBehaviour {
             win2.SetActive(false);
             win1.SetActive(true);
         }
+        else
+        {
+            threestar.SetActive(false);
+            twostar.SetActive(false);
+            onestar.SetActive(false);
+            win3.SetActive(false);
+            win2.SetActive(false);
+            win1.SetActive(false);
+        }
     }
 
     public void GameComplete()
@@ -340,7 +349,8 @@ public class GameManager : MonoBehaviour {
 	public void Next()
 	{
 		CompletePanel.SetActive(false);
-		Invoke("Level" + (levelNum + 2) + "OnClick", 0.01f);
+		// After the last level there is no next: back to the level choice.
+		Invoke(levelNum < 23 ? "Level" + (levelNum + 2) + "OnClick" : "ContinuONclick", 0.01f);
 		Time.timeScale = 1f;
 		AudioListener.pause = false;
 	}

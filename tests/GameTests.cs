@@ -101,6 +101,9 @@ public class GameTests
 		Assert.EndsWith("scene2 | CompletePanel threestar win3 Loading | coins :340 apples :3 bullets :5 countdown 39 | levels unlocked 1",
 			Play(game, "shoot 0", "shoot 1", "wait 1.5"));
 		Assert.EndsWith("| levels unlocked 2", Play(game, "ContinuONclick"));
+		// A later win with no star shows none of the earlier stars.
+		Play(game, "Level2OnClick", "Startbutton", "wait 25");
+		Assert.Contains("scene2 | CompletePanel Loading | coins :340 apples :3", Play(game, "shoot 0", "shoot 1", "shoot 2", "wait 1"));
 	}
 
 	// The time left at the last hit is 15, 10 or 5 seconds.
@@ -183,6 +186,14 @@ public class GameTests
 		Play(game, "Startbutton", "shoot", "shoot", "shoot", "shoot", "shoot");
 		Assert.Contains("scene2 | threestar GamePanel LevelDESC win3 Loading togetExtra Coinplus Watch Or | coins :340 apples :3 bullets :5", Play(game, "Reload", "wait 0.1"));
 		Assert.Contains("Menu | MainMenu threestar", Play(game, "HomeOnClick"));
+		// Next after the last level goes back to the level choice.
+		PlayerPrefs.SetInt("UnlockedLevels", 24);
+		Play(game, "PlayOnClick", "Equip", "Equip1", "Level24OnClick", "Startbutton");
+		for (int i = 0; i < 15; i++)
+		{
+			Play(game, "shoot " + i);
+		}
+		Assert.Contains("scene2 | LevelPanel threestar win3 Loading", Play(game, "wait 1.5", "Next"));
 	}
 
 	[Fact]
