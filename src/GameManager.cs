@@ -318,7 +318,7 @@ public class GameManager : MonoBehaviour {
 	{
 		LevelManager.Instance.levelBottles--;
 		UNLOCKLevel.Instance.coins01 = UNLOCKLevel.Instance.coins01 + 20;
-		Playercoins.text = string.Empty + UNLOCKLevel.Instance.coins01;
+		Playercoins.text = UNLOCKLevel.Instance.coins01.ToString();
 		if (LevelManager.Instance.levelBottles <= 0)
 		{
 			Invoke("GameComplete", 1f);
@@ -819,7 +819,7 @@ public class GameManager : MonoBehaviour {
 			Or.SetActive(false);
 			UNLOCKLevel.Instance.coins01 = UNLOCKLevel.Instance.coins01 - 500;
 			PlayerPrefs.SetInt("Coins", UNLOCKLevel.Instance.coins01);
-			Playercoins.text = string.Empty + UNLOCKLevel.Instance.coins01;
+			Playercoins.text = UNLOCKLevel.Instance.coins01.ToString();
 			Congrats.SetActive(true);
 			Contin.SetActive(true);
 		}

@@ -41,7 +41,7 @@ public class LevelManager : MonoBehaviour {
 			return;
 		}
 		Remainingtime -= Time.deltaTime;
-		game.countdowntext.text = string.Empty + (int)Remainingtime;
+		game.countdowntext.text = ((int)Remainingtime).ToString();
 		game.fillimage.fillAmount = Remainingtime / game.levelTime;
 		if (Remainingtime <= 0)
 		{
